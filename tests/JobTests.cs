@@ -19,6 +19,7 @@ public class JobTests
 
 	static Transform Find(string name) => GameObject.Find(name).transform;
 	static string CurrentCamera => GameObject.Find("Scripts").GetComponent<CameraHandler>().curCam.name;
+	static string Pose(string name) => Find(name).position + " " + Find(name).eulerAngles;
 	static bool HelpShown => GameObject.Find("Help Text").GetComponent<GUIText>().enabled && GameObject.Find("Help Text Backing").GetComponent<GUIText>().enabled;
 
 	[Fact]
@@ -65,25 +66,26 @@ public class JobTests
 	}
 
 	[Fact]
-	public void DogAndBirdStayPutWhileNotControlled()
+	public void CreaturesStayPutWhileNotControlled()
 	{
-		Play("W Space mouse=18,-2 frames=5");
-		Assert.Equal("(0.00, 1.00, 6.00) (0.00, 0.00, 0.00)", Find("Dog").position + " " + Find("Dog").eulerAngles);
-		Assert.Equal("(6.00, 1.00, 0.00) (0.00, 0.00, 0.00)", Find("Bird").position + " " + Find("Bird").eulerAngles);
+		Play("mouse=18,0", "click", "W Space mouse=18,-2 frames=5");
+		Assert.Equal("(0.00, 1.00, 0.00) (0.00, 90.00, 0.00)", Pose("Statue"));
+		Assert.Equal("(0.00, 1.00, 6.00) (0.00, 0.00, 0.00)", Pose("Dog"));
+		Assert.Equal("(-6.00, 1.00, 0.00) (0.00, 0.00, 0.00)", Pose("Butterfly"));
 	}
 
 	[Fact]
 	public void ButterflyRisesSinksAndFlutters()
 	{
 		Butterfly butterfly = Find("Butterfly").GetComponent<Butterfly>();
+		Play("mouse=-18,0", "click", "Space frames=10");
+		Assert.Equal("(-6.00, 1.10, 0.00)", Find("Butterfly").position.ToString());
+		Play("Space LeftShift frames=5", "W Space");
+		Assert.Equal("(-6.00, 1.06, 0.12)", Find("Butterfly").position.ToString());
 		Play("frames=11");
 		Assert.Equal(27.5f, butterfly.modifier);
 		Play("frames=2");
 		Assert.Equal(-2.5f, butterfly.modifier);
-		Play("mouse=-18,0", "click", "Space frames=10");
-		Assert.Equal("(-6.00, 1.10, 0.00)", Find("Butterfly").position.ToString());
-		Play("Space LeftShift frames=5", "W Space");
-		Assert.Equal("(-6.04, 1.06, 0.11)", Find("Butterfly").position.ToString());
 	}
 
 	[Fact]
@@ -109,11 +111,13 @@ public class JobTests
 	}
 
 	[Fact]
-	public void SelectCameraDuringAGlideIsIgnored()
+	public void AClickDuringAGlideIsIgnored()
 	{
-		Play("click", "mouse=18,0", "click", "frames=60");
-		Assert.Equal("Bird", RayCast.currentObject.name);
-		Assert.Equal("Dog Camera", CurrentCamera);
+		Play("mouse=18,0", "S frames=100", "click", "W Space frames=5");
+		Assert.True(HelpShown);
+		Play("click", "Space frames=60");
+		Assert.Equal("Butterfly", RayCast.currentObject.name);
+		Assert.Equal("Butterfly Camera", CurrentCamera);
 	}
 
 	[Fact]
@@ -147,7 +151,8 @@ public class JobTests
 		Play("mouse=-18,0", "click", "Space frames=50");
 		Assert.Equal("Butterfly Camera", CurrentCamera);
 		Assert.Equal("(0.00, 100.00, 600.00) (100.00, 100.00, 100.00)", Find("Dog").position + " " + Find("Dog").localScale);
-		Play("Space LeftShift mouse=108,0", "W Space LeftShift frames=450", "click");
+		Assert.Equal("(1.00, 1.00, 1.00)", Find("Dog Camera").localScale.ToString());
+		Play("Space LeftShift mouse=90,0", "W Space LeftShift frames=450", "click");
 		Assert.Equal("Statue", RayCast.currentObject.name);
 		Assert.Equal("(0.00, 1.00, 6.00) (1.00, 1.00, 1.00)", Find("Dog").position + " " + Find("Dog").localScale);
 	}

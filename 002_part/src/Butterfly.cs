@@ -30,6 +30,8 @@ public class Butterfly : MonoBehaviour
    void FixedUpdate()
    {
        CharacterController characterController = GetComponent<CharacterController>();
+   	if(!characterController.enabled)
+   		return;
    	moveDirection = new Vector3(Input.GetAxis("Horizontal"), 0, Input.GetAxis("Vertical"));
        moveDirection = transform.TransformDirection(moveDirection);
        moveDirection *= speed;

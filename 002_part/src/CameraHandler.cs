@@ -7,7 +7,7 @@ public class CameraHandler : MonoBehaviour
 	private Camera transitionCam;
 	private Camera targetCam;
 	
-	private bool transitioning;
+	public bool transitioning;
 	
 	public float transitionDistanceCutoff = 0.1f;
 	public float transitionAngleCutoff = 0.5f;

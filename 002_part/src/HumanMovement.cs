@@ -18,6 +18,8 @@ public class HumanMovement : MonoBehaviour
     void Update()
     {
         CharacterController characterController = GetComponent<CharacterController>();
+		if(!characterController.enabled)
+			return;
 		moveDirection = new Vector3(Input.GetAxis("Horizontal"), 0, Input.GetAxis("Vertical"));
         moveDirection = this.transform.TransformDirection(moveDirection);
         moveDirection *= speed;

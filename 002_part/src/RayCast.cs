@@ -51,7 +51,7 @@ public class RayCast : MonoBehaviour
 			helpText.enabled = true;
 			helpTextBacking.enabled = true;
 			
-			if(!Input.GetMouseButtonUp(0))
+			if(!Input.GetMouseButtonUp(0) || cameraHandler.transitioning)
 				return;
 			
 			currentObject.GetComponent<CharacterController>().enabled = false;

@@ -39,6 +39,8 @@ public class ScaleEverything : MonoBehaviour
 			case ScaleType.SHRINK:
 				foreach(Transform t in transforms)
 				{
+					if(t.parent != null)
+						continue;
 					t.localPosition = t.localPosition/scale;
 					t.localScale = t.localScale/scale;
 				}
@@ -46,6 +48,8 @@ public class ScaleEverything : MonoBehaviour
 			case ScaleType.ENLARGE:
 				foreach(Transform t in transforms)
 				{
+					if(t.parent != null)
+						continue;
 					t.localPosition = t.localPosition * scale;
 					t.localScale = t.localScale * scale;
 				}
