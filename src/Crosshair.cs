@@ -15,15 +15,14 @@ public partial class Crosshair : MonoBehaviour
 
 	public virtual void Start()
 	{
-		position = new Rect((float)((Screen.width - ((Texture)crosshairTexture).width) / 2), (float)((Screen.height - ((Texture)crosshairTexture).height) / 2), (float)((Texture)crosshairTexture).width, (float)((Texture)crosshairTexture).height);
+		position = new Rect((Screen.width - crosshairTexture.width) / 2, (Screen.height - crosshairTexture.height) / 2, crosshairTexture.width, crosshairTexture.height);
 	}
 
 	public virtual void OnGUI()
 	{
-		var isOn = true;
-		if (OriginalOn == isOn)
+		if (OriginalOn)
 		{
-			GUI.DrawTexture(position, (Texture)crosshairTexture);
+			GUI.DrawTexture(position, crosshairTexture);
 		}
 	}
 
