@@ -1,4 +1,4 @@
-// Does the Unity engine's part as host, which can't be had here: builds the scene of shared/JOBS.md and runs its frame loop on typed input.
+// Does the Unity engine's part as host, which can't be had here: builds the game's scene and runs its frame loop on typed input.
 using System;
 using System.Reflection;
 using UnityEngine;
